@@ -308,16 +308,28 @@ namespace Led_Arduino
         {
             SerialPort1.PortName = TextBox1.Text;
             SerialPort1.Open();
-            SerialPort1.Write("X");
-            SerialPort1.Close();
+            try
+            {
+                SerialPort1.Write("X");
+            }
+            finally
+            {
+                SerialPort1.Close();
+            }
         }
 
         private void Button2_Click(object sender, EventArgs e)
         {
             SerialPort1.PortName = TextBox1.Text;
             SerialPort1.Open();
-            SerialPort1.Write("P");
-            SerialPort1.Close();
+            try
+            {
+                SerialPort1.Write("P");
+            }
+            finally
+            {
+                SerialPort1.Close();
+            }
         }
 
         private void Button3_Click(object sender, EventArgs e)
