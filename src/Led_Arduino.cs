@@ -295,7 +295,7 @@ namespace Led_Arduino
                     __ENCList.Capacity = __ENCList.Count;
                 }
 
-                __ENCList.Add(new WeakReference(RuntimeHelpers.GetObjectValue(value)));
+                __ENCList.Add(new WeakReference(value));
             }
         }
 

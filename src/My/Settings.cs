@@ -1,6 +1,5 @@
 using System;
 using System.Configuration;
-using System.Runtime.CompilerServices;
 
 namespace Led_Arduino.My
 {
@@ -12,7 +11,7 @@ namespace Led_Arduino.My
 
         private static MySettings defaultInstance = (MySettings)global::System.Configuration.ApplicationSettingsBase.Synchronized(new MySettings());
 
-        private static object addedHandlerLockObject = RuntimeHelpers.GetObjectValue(new object());
+        private static object addedHandlerLockObject = new object();
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public MySettings() : base()

@@ -15,8 +15,7 @@ namespace Led_Arduino.My.Resources
             {
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    var temp = new global::System.Resources.ResourceManager("Led_Arduino.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp;
+                    resourceMan = new global::System.Resources.ResourceManager("Led_Arduino.Resources", typeof(Resources).Assembly);
                 }
                 return resourceMan;
             }
