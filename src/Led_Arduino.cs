@@ -277,8 +277,7 @@ namespace Led_Arduino
                 if (__ENCList.Count == __ENCList.Capacity)
                 {
                     index = 0;
-                    int loopTo = __ENCList.Count - 1;
-                    for (var i = 0; i <= loopTo; i++)
+                    for (var i = 0; i < __ENCList.Count; i++)
                     {
                         if (__ENCList[i].IsAlive)
                         {
