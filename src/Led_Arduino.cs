@@ -15,7 +15,7 @@ namespace Led_Arduino
         [System.Diagnostics.DebuggerNonUserCode()]
         public Led_Arduino()
         {
-            Load += Form1_Load;
+            Load += Led_Arduino_Load;
             __ENCAddToList(this);
 
             // This call is required by the designer
@@ -298,7 +298,7 @@ namespace Led_Arduino
             }
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void Led_Arduino_Load(object sender, EventArgs e)
         {
             SerialPort1.Close();
         }
